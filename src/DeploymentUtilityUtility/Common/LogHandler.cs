@@ -1,0 +1,9 @@
+using DeploymentUtilityUtil;
+
+namespace DeploymentUtilityUtil
+{
+    public interface ILogHandler
+    {
+        void Log(LogMessage logMessage);
+    }
+}

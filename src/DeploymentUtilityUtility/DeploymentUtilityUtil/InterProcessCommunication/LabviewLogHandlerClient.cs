@@ -1,0 +1,80 @@
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+
+using NationalInstruments.TestStand.InterProcessCommunication.Common;
+using NationalInstruments.TestStand.InterProcessCommunication.Common.LogMessages;
+
+namespace DeploymentUtilityUtil.InterProcessCommunication
+{
+    public static class LabviewLogHandlerClient
+    {
+        static System.ServiceModel.Channels.Binding Binding { get; }
+        static EndpointAddress ServiceEndPoint { get; }
+        static LabviewLogHandlerClient()
+        {
+            Binding = LabviewLogHandlerConstants.GetBinding();
+            ServiceEndPoint = new EndpointAddress(LabviewLogHandlerConstants.ServicePipeAddress);
+        }
+        public static void LogMessage(
+            LogLevel level,
+            int code,
+            string message)
+        {
+            var ldiLogDetails = (LdiLogDetails)null;
+            LogMessage(level, code, message, ldiLogDetails);
+        }
+        public static void LogMessage(
+            LogLevel level,
+            int code,
+            string message,
+            string additionalDetailsHeader,
+            string additionalDetails)
+        {
+            var ldiLogDetails = LdiLogDetails.CreateString(
+                additionalDetailsHeader,
+                additionalDetails);
+            LogMessage(level, code, message, ldiLogDetails);
+        }
+        public static void LogMessage(
+            LogLevel level,
+            int code,
+            string message,
+            string additionalDetailsHeader,
+            string[] additionalDetails)
+        {
+            var ldiLogDetails = LdiLogDetails.CreateList(
+                additionalDetailsHeader,
+                additionalDetails);
+            LogMessage(level, code, message, ldiLogDetails);
+        }
+        public static void LogMessage(
+            LogLevel level,
+            int code,
+            string message,
+            int tickCount)
+        {
+            var ldiLogDetails = LdiLogDetails.CreateString(
+                "Benchmarks",
+                tickCount.ToString());
+            LogMessage(level, code, message, ldiLogDetails);
+        }
+        public static void LogMessage(
+            LogLevel level,
+            int code,
+            string message,
+            LdiLogDetails ldiLogDetails)
+        {
+            ChannelFactory<ILabviewLogMessageHandler>.CreateChannel(Binding, ServiceEndPoint)
+                .LogMessage(
+                    level,
+                    code,
+                    message,
+                    ldiLogDetails);
+        }
+        public static void OperationComplete()
+        {
+            ChannelFactory<ILabviewLogMessageHandler>.CreateChannel(Binding, ServiceEndPoint)
+                .OperationComplete();
+        }
+    }
+}
