@@ -342,7 +342,7 @@ namespace DeploymentUtilityUtil
 		/// <returns></returns>
 		public virtual string GetExportLegacyString()
 		{
-			if (Severity >= LoggingSeverity.Warning)
+			if (Severity >= LoggingSeverity.Warn)
 			{
 				return DeploymentUtilityHelper.Translate("MESSAGE_CODE", Code, Message);
 			}

@@ -70,6 +70,10 @@ namespace DeploymentUtilityUtil
         XElement GetExportXML(XNamespace ts);
     }
 
+    public interface IExportable : IXMLExportable, IStringExportable
+    {
+    }
+
     public interface IXMLSummaryProvider
     {
         IEnumerable<XAttribute> GetSummaryInformation();
