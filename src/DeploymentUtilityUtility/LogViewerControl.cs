@@ -1121,7 +1121,7 @@ namespace DeploymentUtilityUtil
 
                 if (editValue != null)
                 {
-                    AdditionalDataListView.EditingValue = editValue;
+                    view.EditingValue = editValue;
                 }
             }
         }

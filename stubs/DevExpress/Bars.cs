@@ -3,18 +3,13 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
 {
     public class ItemClickEventArgs : EventArgs
     {
-        internal ItemClickEventArgs(BarItem item)
-        {
-            Item = item;
-        }
-
-        internal BarItem Item { get; private set; }
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
@@ -31,7 +26,7 @@ namespace DevExpress.XtraBars
 
         internal void PerformClick()
         {
-            ItemClick?.Invoke(this, new ItemClickEventArgs(this));
+            ItemClick?.Invoke(this, new ItemClickEventArgs());
         }
     }
 
@@ -123,6 +118,19 @@ namespace DevExpress.XtraBars
 
         public void EndInit()
         {
+        }
+
+        internal void ShowPopup(Control control, Point location)
+        {
+            ContextMenuStrip menu = new ContextMenuStrip();
+            foreach (LinkPersistInfo link in LinksPersistInfo)
+            {
+                BarItem item = link.Item;
+                menu.Items.Add(item.Caption, null, (sender, e) => item.PerformClick());
+            }
+
+            menu.Closed += (sender, e) => menu.BeginInvoke(new MethodInvoker(menu.Dispose));
+            menu.Show(control, location);
         }
     }
 }

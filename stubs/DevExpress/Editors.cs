@@ -200,6 +200,37 @@ namespace DevExpress.XtraEditors
     /// </summary>
     public class DropDownButton : Button
     {
+        private const int ArrowWidth = 16;
+
+        private bool arrowPressed;
+
         public PopupMenu DropDownControl { get; set; }
+
+        protected override void OnMouseDown(MouseEventArgs mevent)
+        {
+            arrowPressed = DropDownControl != null && mevent.X >= Width - ArrowWidth;
+            base.OnMouseDown(mevent);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (arrowPressed)
+            {
+                arrowPressed = false;
+                DropDownControl.ShowPopup(this, new Point(0, Height));
+                return;
+            }
+
+            base.OnClick(e);
+        }
+
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            base.OnPaint(pevent);
+            int left = Width - ArrowWidth;
+            int middle = Height / 2;
+            pevent.Graphics.DrawLine(SystemPens.ControlDark, left, 4, left, Height - 5);
+            pevent.Graphics.FillPolygon(SystemBrushes.ControlText, new[] { new Point(left + 4, middle - 2), new Point(left + 12, middle - 2), new Point(left + 8, middle + 2) });
+        }
     }
 }

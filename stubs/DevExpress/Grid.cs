@@ -15,6 +15,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid
 {
@@ -81,8 +82,42 @@ namespace DevExpress.XtraGrid
         public bool UseDefaultLookAndFeel { get; set; }
     }
 
+    internal static class PropertyCopier
+    {
+        /// <summary>
+        /// Copies the public properties that can be read and written from one object to another of the same type.
+        /// </summary>
+        public static void Copy(object from, object to)
+        {
+            foreach (System.Reflection.PropertyInfo property in from.GetType().GetProperties())
+            {
+                if (property.CanRead && property.CanWrite && property.GetSetMethod() != null && property.GetIndexParameters().Length == 0)
+                {
+                    property.SetValue(to, property.GetValue(from));
+                }
+            }
+        }
+    }
+
     /// <summary>
-    /// Draws its MainView: column headers, a row-indicator column and the rows, with a vertical scroll bar.
+    /// What lies at a point of the grid: a line, and in it a column's cell, the row indicator or an expand button.
+    /// </summary>
+    internal class GridHit
+    {
+        public GridLine Line { get; set; }
+
+        public GridColumn Column { get; set; }
+
+        public Rectangle CellBounds { get; set; }
+
+        public bool InIndicator { get; set; }
+
+        public bool OnButton { get; set; }
+    }
+
+    /// <summary>
+    /// Draws its MainView (headers, row indicators, rows, group rows and the detail views of expanded master rows)
+    /// with a vertical scroll bar, and hands the mouse and the keyboard to the view under the mouse or in focus.
     /// </summary>
     public class GridControl : Control, ISupportInitialize
     {
@@ -98,7 +133,7 @@ namespace DevExpress.XtraGrid
 
         public GridControl()
         {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.Selectable, true);
             BackColor = SystemColors.Window;
             LevelTree = new GridLevelTree();
             LookAndFeel = new LookAndFeel();
@@ -130,6 +165,7 @@ namespace DevExpress.XtraGrid
             set
             {
                 mainView = value;
+                FocusedView = value;
                 BindMainView();
             }
         }
@@ -162,8 +198,14 @@ namespace DevExpress.XtraGrid
 
         public BaseView GetViewAt(Point point)
         {
-            GridLine line = LineAt(point);
-            return line == null ? null : line.View;
+            GridHit hit = HitAt(point);
+            if (hit.Line == null)
+            {
+                return null;
+            }
+
+            hit.Line.View.MarkInUse();
+            return hit.Line.View;
         }
 
         public void BeginInit()
@@ -174,6 +216,8 @@ namespace DevExpress.XtraGrid
         {
         }
 
+        internal ColumnView EditingView { get; set; }
+
         internal int TopLine
         {
             get { return scrollBar.Value; }
@@ -182,7 +226,7 @@ namespace DevExpress.XtraGrid
 
         internal int VisibleLineCount
         {
-            get { return Math.Max(1, ClientSize.Height / Math.Max(1, LineHeight(null))); }
+            get { return Math.Max(1, ClientSize.Height / (Font.Height + 6)); }
         }
 
         internal void RaiseViewRegistered(BaseView view)
@@ -218,13 +262,22 @@ namespace DevExpress.XtraGrid
             Invalidate();
         }
 
+        internal void CloseEditor()
+        {
+            if (EditingView != null)
+            {
+                ColumnView view = EditingView;
+                EditingView = null;
+                view.CloseEditor();
+            }
+        }
+
         private void BindMainView()
         {
             ColumnView view = mainView as ColumnView;
             if (view != null)
             {
                 view.GridControl = this;
-                FocusedView = FocusedView ?? view;
                 view.SetDataList(ListBindingHelper.GetList(dataSource) as IList);
             }
 
@@ -238,8 +291,6 @@ namespace DevExpress.XtraGrid
             {
                 view.SetDataList(boundList);
             }
-
-            RefreshLayout();
         }
 
         internal List<GridLine> BuildLines()
@@ -254,23 +305,9 @@ namespace DevExpress.XtraGrid
             return lines;
         }
 
-        internal int LineHeight(GridLine line)
+        internal int FindLine(ColumnView view, int rowHandle)
         {
-            int lineCount = line == null ? 1 : line.TextLineCount;
-            return Font.Height * lineCount + 6;
-        }
-
-        internal GridLine LineAt(Point point)
-        {
-            foreach (GridLine line in LayoutLines())
-            {
-                if (line.Bounds.Contains(point))
-                {
-                    return line;
-                }
-            }
-
-            return null;
+            return BuildLines().FindIndex(line => line.View == view && line.IsRow && line.RowHandle == rowHandle);
         }
 
         internal IEnumerable<GridLine> LayoutLines()
@@ -281,10 +318,79 @@ namespace DevExpress.XtraGrid
             for (int i = TopLine; i < lines.Count && top < ClientSize.Height; i++)
             {
                 GridLine line = lines[i];
-                int height = LineHeight(line);
+                int height = Font.Height * line.TextLineCount + 6;
                 line.Bounds = new Rectangle(line.Level * IndentWidth, top, Math.Max(0, width - line.Level * IndentWidth), height);
                 top += height;
                 yield return line;
+            }
+        }
+
+        internal GridHit HitAt(Point point)
+        {
+            GridHit hit = new GridHit { Line = LayoutLines().FirstOrDefault(line => line.Bounds.Contains(point)) };
+            if (hit.Line == null)
+            {
+                return hit;
+            }
+
+            ColumnView view = hit.Line.View;
+            if (hit.Line.Kind == GridLineKind.Group)
+            {
+                hit.OnButton = ColumnView.ButtonBounds(hit.Line.Bounds).Contains(point);
+            }
+            else if (hit.Line.Kind != GridLineKind.DetailTitle)
+            {
+                hit.InIndicator = point.X < hit.Line.Bounds.Left + view.IndicatorSize;
+                foreach (KeyValuePair<GridColumn, Rectangle> cell in view.ColumnBounds(hit.Line.Bounds).Where(cell => cell.Value.Contains(point)))
+                {
+                    hit.Column = cell.Key;
+                    hit.CellBounds = cell.Value;
+                }
+
+                hit.OnButton = hit.Line.Kind == GridLineKind.Row && view.MasterButtonBounds(hit.Line.RowHandle).Contains(point);
+            }
+
+            return hit;
+        }
+
+        internal GridHitInfo CalcHitInfo(ColumnView view, Point point)
+        {
+            GridHit hit = HitAt(point);
+            GridHitInfo info = new GridHitInfo();
+            if (hit.Line == null || hit.Line.View != view)
+            {
+                return info;
+            }
+
+            if (hit.Line.Kind == GridLineKind.Header && hit.Column != null)
+            {
+                info.HitTest = GridHitTest.Column;
+                info.Column = hit.Column;
+            }
+            else if (hit.Line.IsRow)
+            {
+                info.RowHandle = hit.Line.RowHandle;
+                if (hit.Line.Kind == GridLineKind.Row && hit.Column != null && !hit.OnButton)
+                {
+                    info.HitTest = GridHitTest.RowCell;
+                    info.Column = hit.Column;
+                }
+            }
+
+            return info;
+        }
+
+        private static void Toggle(GridLine line)
+        {
+            ColumnView view = line.View;
+            if (line.Kind == GridLineKind.Group)
+            {
+                DevExpress.XtraGrid.Views.Base.GroupRow group = view.FindGroup(line.RowHandle);
+                view.SetGroupsExpanded(other => other == group, !view.IsGroupExpanded(group));
+            }
+            else
+            {
+                view.SetMasterRowExpandedCore(line.RowHandle, !view.IsMasterRowExpanded(line.RowHandle));
             }
         }
 
@@ -300,6 +406,85 @@ namespace DevExpress.XtraGrid
             {
                 line.View.PaintLine(e.Graphics, line);
             }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            Focus();
+            GridHit hit = HitAt(e.Location);
+            BaseView view = hit.Line != null ? hit.Line.View : mainView;
+            if (view == null)
+            {
+                return;
+            }
+
+            view.RaiseMouseDown(e);
+            if (hit.Line == null || !hit.Line.IsRow)
+            {
+                return;
+            }
+
+            if (e.Button == MouseButtons.Left && (hit.OnButton || (e.Clicks == 2 && hit.InIndicator)))
+            {
+                Toggle(hit.Line);
+            }
+            else if (e.Button == MouseButtons.Left || e.Button == MouseButtons.Right)
+            {
+                hit.Line.View.ClickRow(hit.Line.RowHandle, hit.Column, ModifierKeys, e.Button);
+            }
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            GridHit hit = HitAt(e.Location);
+            ColumnView view = hit.Line != null ? hit.Line.View : mainView as ColumnView;
+            if (view == null)
+            {
+                return;
+            }
+
+            if (e.Button == MouseButtons.Left && hit.Line != null && hit.Line.Kind == GridLineKind.Header && hit.Column != null
+                && hit.Column.OptionsColumn.AllowSort != DefaultBoolean.False)
+            {
+                ColumnSortOrder sortOrder = hit.Column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
+                view.BeginSort();
+                foreach (GridColumn column in view.Columns)
+                {
+                    column.SortOrder = column == hit.Column ? sortOrder : ColumnSortOrder.None;
+                }
+
+                view.EndSort();
+            }
+
+            view.RaiseMouseUp(e);
+            if (e.Button == MouseButtons.Left && hit.Line != null && hit.Line.Kind == GridLineKind.Row && hit.Column != null && !hit.InIndicator && !hit.OnButton)
+            {
+                view.ShowEditor(hit.Line.RowHandle, hit.Column, hit.CellBounds);
+            }
+            else if (e.Button == MouseButtons.Right && view is GridView)
+            {
+                ((GridView)view).ShowPopupMenu(CalcHitInfo(view, e.Location), e.Location);
+            }
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            base.OnKeyUp(e);
+            FocusedView?.RaiseKeyUp(e);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            ToolTipController?.ShowFor(this, e.Location);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            ToolTipController?.HideFor(this);
         }
 
         protected override void OnMouseWheel(MouseEventArgs e)
@@ -335,6 +520,9 @@ namespace DevExpress.XtraGrid.Columns
 
     public class GridColumn
     {
+        private int groupIndex;
+        private ColumnSortOrder sortOrder;
+
         public GridColumn()
         {
             DisplayFormat = new FormatInfo();
@@ -377,13 +565,34 @@ namespace DevExpress.XtraGrid.Columns
 
         public int Width { get; set; }
 
-        public int GroupIndex { get; set; }
+        public int GroupIndex
+        {
+            get { return groupIndex; }
+            set { groupIndex = value; View?.RefreshRows(); }
+        }
 
-        public ColumnSortOrder SortOrder { get; set; }
+        public ColumnSortOrder SortOrder
+        {
+            get { return sortOrder; }
+            set { sortOrder = value; View?.SetSortOrder(this); }
+        }
+
+        internal int SortIndex { get; set; }
 
         public int AbsoluteIndex
         {
             get { return View == null ? -1 : View.Columns.IndexOf(this); }
+        }
+
+        internal GridColumn Copy()
+        {
+            GridColumn copy = new GridColumn();
+            PropertyCopier.Copy(this, copy);
+            PropertyCopier.Copy(DisplayFormat, copy.DisplayFormat);
+            PropertyCopier.Copy(OptionsColumn, copy.OptionsColumn);
+            PropertyCopier.Copy(OptionsFilter, copy.OptionsFilter);
+            copy.SortIndex = SortIndex;
+            return copy;
         }
     }
 
@@ -408,6 +617,10 @@ namespace DevExpress.XtraGrid.Columns
         {
             item.View = view;
             base.InsertItem(index, item);
+            if (item.SortOrder != ColumnSortOrder.None || item.GroupIndex >= 0)
+            {
+                view.RefreshRows();
+            }
         }
     }
 
@@ -426,12 +639,6 @@ namespace DevExpress.XtraGrid.Columns
 
     public class GridColumnSortInfoCollection
     {
-        private readonly ColumnView view;
-
-        internal GridColumnSortInfoCollection(ColumnView view)
-        {
-            this.view = view;
-        }
 
         public void AddRange(GridColumnSortInfo[] sortInfos)
         {

@@ -116,11 +116,8 @@ namespace DevExpress.Utils
     {
         public ToolTipControlInfo(object obj, string text)
         {
-            Object = obj;
             Text = text;
         }
-
-        internal object Object { get; private set; }
 
         internal string Text { get; private set; }
     }
@@ -142,10 +139,43 @@ namespace DevExpress.Utils
 
     public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
 
+    /// <summary>
+    /// Shows, for the point under the mouse, the text that GetActiveObjectInfo gives.
+    /// </summary>
     public class ToolTipController : Component
     {
+        private readonly ToolTip toolTip = new ToolTip();
+        private string shownText;
+
         public int AutoPopDelay { get; set; }
 
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+
+        internal void ShowFor(Control control, Point position)
+        {
+            ToolTipControllerGetActiveObjectInfoEventArgs e = new ToolTipControllerGetActiveObjectInfoEventArgs(control, position);
+            GetActiveObjectInfo?.Invoke(this, e);
+            string text = e.Info == null ? null : e.Info.Text;
+            if (text == shownText)
+            {
+                return;
+            }
+
+            shownText = text;
+            if (string.IsNullOrEmpty(text))
+            {
+                toolTip.Hide(control);
+            }
+            else
+            {
+                toolTip.Show(text, control, position.X + 12, position.Y + 18, AutoPopDelay);
+            }
+        }
+
+        internal void HideFor(Control control)
+        {
+            shownText = null;
+            toolTip.Hide(control);
+        }
     }
 }

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DeploymentUtilityUtil;
 using DevExpress.XtraGrid;
@@ -43,11 +46,49 @@ namespace DeploymentUtilityUtil.Tests
             get { return (GridView)Grid.MainView; }
         }
 
+        public LogViewerControl Control
+        {
+            get { return Find<LogViewerControl>(Panel); }
+        }
+
         public LogMessage Log(LoggingSeverity severity, int code, string message)
         {
-            LogMessage logMessage = new LogMessage(severity, code, message, "context", DeploymentPhase.Build, Version);
+            return Log(new LogMessage(severity, code, message, "context", DeploymentPhase.Build, Version));
+        }
+
+        public T Log<T>(T logMessage) where T : LogMessage
+        {
             Panel.MyLogMessageHandler.Log(logMessage);
             return logMessage;
+        }
+
+        /// <summary>
+        /// The item of the control's context menu with the given name.
+        /// </summary>
+        public ToolStripItem MenuItem(string name)
+        {
+            ContextMenuStrip menu = (ContextMenuStrip)typeof(LogViewerControl).GetField("contextMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Control);
+            return Items(menu.Items).Single(item => item.Name == name);
+        }
+
+        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            return items.Cast<ToolStripItem>().SelectMany(item => new[] { item }.Concat(item is ToolStripMenuItem ? Items(((ToolStripMenuItem)item).DropDownItems) : new ToolStripItem[0]));
+        }
+
+        /// <summary>
+        /// Presses and releases a mouse button over a control, as a user does.
+        /// </summary>
+        public static void Click(Control control, Point point, MouseButtons button = MouseButtons.Left, int clicks = 1)
+        {
+            MouseEventArgs e = new MouseEventArgs(button, clicks, point.X, point.Y, 0);
+            Invoke(control, "OnMouseDown", e);
+            Invoke(control, "OnMouseUp", e);
+        }
+
+        public static void Invoke(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
 
         public static T Find<T>(Control parent) where T : Control
