@@ -28,7 +28,7 @@ namespace NationalInstruments.TestStand.Interop.API
     public class Engine : IEngine
     {
         private static readonly Regex SectionLine = new Regex(@"^\s*\[(.+)\]\s*$");
-        private static readonly Regex StringLine = new Regex(@"^\s*([^=\s]+)\s*=\s*""(.*)""\s*$");
+        private static readonly Regex StringLine = new Regex(@"^\s*([^=]+?)\s*=\s*""(.*)""\s*$");
 
         private readonly Dictionary<string, string> strings = new Dictionary<string, string>();
 
@@ -61,7 +61,7 @@ namespace NationalInstruments.TestStand.Interop.API
 
         public string GetTestStandPath(TestStandPaths pathType)
         {
-            return Path.Combine(Path.GetDirectoryName(typeof(Engine).Assembly.Location), "TestStand");
+            return Path.Combine(Path.GetDirectoryName(new Uri(typeof(Engine).Assembly.CodeBase).LocalPath), "TestStand");
         }
 
         public string GetResourceString(string category, string symbol, string defaultString, out object found)

@@ -658,7 +658,7 @@ namespace DeploymentUtilityUtil
 
         public override string GetExportLegacyString()
         {
-            if (MySequenceLocation.CodeModule != null)
+            if (!string.IsNullOrEmpty(MySequenceLocation.CodeModule))
             {
                 string locationInfo = DeploymentUtilityHelper.Translate("Module_Step_Sequence_File",
                     MySequenceLocation.CodeModule,
