@@ -71,6 +71,16 @@ namespace DeploymentUtilityUtil.Tests
             return Items(menu.Items).Single(item => item.Name == name);
         }
 
+        /// <summary>
+        /// Right-clicks a row of a view of the grid, which opens the control's context menu for it.
+        /// </summary>
+        public void RightClick(GridView view, int rowHandle)
+        {
+            Point point = Enumerable.Range(0, Grid.ClientSize.Height / 2).Select(step => new Point(Grid.ClientSize.Width / 2, step * 2))
+                .First(candidate => view.CalcHitInfo(candidate).InRowCell && view.CalcHitInfo(candidate).RowHandle == rowHandle);
+            Click(Grid, point, MouseButtons.Right);
+        }
+
         private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
         {
             return items.Cast<ToolStripItem>().SelectMany(item => new[] { item }.Concat(item is ToolStripMenuItem ? Items(((ToolStripMenuItem)item).DropDownItems) : new ToolStripItem[0]));
