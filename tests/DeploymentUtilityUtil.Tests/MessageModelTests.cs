@@ -112,5 +112,19 @@ namespace DeploymentUtilityUtil.Tests
             Assert.Equal(15f, DeploymentUtilityHelper.CalculateFolderSize(folder));
             Assert.Equal(0f, DeploymentUtilityHelper.CalculateFolderSize(Path.Combine(folder, "missing")));
         }
+
+        [Fact]
+        public void HelpersListValuesAsXmlAndShowFileNamesOfListChildren()
+        {
+            XNamespace ns = XMLConstants.DeploymentUtilityNamespace;
+            ListLogMessage message = new ListLogMessage(LoggingSeverity.Info, 1, "files", "context", DeploymentPhase.Build, "1.0", new[] { "/folder/a.vi", "b.vi" }, "Files");
+
+            DeploymentUtilityHelper.AddPathTooltipsToListLogMessage(ref message);
+            XElement list = DeploymentUtilityHelper.ListToXML(message.Children, ns, "paths", "path");
+
+            Assert.Equal(new[] { "a.vi", "b.vi" }, message.GetDetailList(0).Cast<string>());
+            Assert.Equal("/folder/a.vi", message.GetChildToolTip(0, 0, 0));
+            Assert.Equal(new[] { "/folder/a.vi", "b.vi" }, list.Elements(ns + "path").Select(path => path.Value));
+        }
     }
 }
