@@ -318,7 +318,7 @@ namespace DevExpress.XtraGrid
             for (int i = TopLine; i < lines.Count && top < ClientSize.Height; i++)
             {
                 GridLine line = lines[i];
-                int height = Font.Height * line.TextLineCount + 6;
+                int height = Font.Height * line.View.GetTextLineCount(line) + 6;
                 line.Bounds = new Rectangle(line.Level * IndentWidth, top, Math.Max(0, width - line.Level * IndentWidth), height);
                 top += height;
                 yield return line;

@@ -16,8 +16,6 @@ namespace DevExpress.Data
 
         bool IsMasterRowEmpty(int index, int relationIndex);
 
-        int RelationCount { get; }
-
         int GetRelationCount(int index);
 
         string GetRelationDisplayName(int index, int relationIndex);

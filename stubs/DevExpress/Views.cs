@@ -294,11 +294,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        internal IList DataList
-        {
-            get { return dataList; }
-        }
-
         internal int DataCount
         {
             get { return order.Count; }
@@ -381,6 +376,11 @@ namespace DevExpress.XtraGrid.Views.Base
             }
 
             selection.RemoveWhere(listIndex => list == null || listIndex >= list.Count);
+            if (list == null || focusedListIndex >= list.Count)
+            {
+                focusedListIndex = -1;
+            }
+
             RefreshRows();
         }
 
@@ -698,6 +698,10 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     view.SetDataList(null);
                     GridControl?.ViewCollection.Remove(view);
+                    if (GridControl?.FocusedView == view)
+                    {
+                        GridControl.FocusedView = this;
+                    }
                 }
             }
         }
@@ -825,31 +829,38 @@ namespace DevExpress.XtraGrid.Views.Base
             int groupLevels = GroupColumns.Count();
             if (ShowHeaders)
             {
-                lines.Add(new GridLine(this, GridLineKind.Header, GridControl.InvalidRowHandle, level + groupLevels, 1));
+                lines.Add(new GridLine(this, GridLineKind.Header, GridControl.InvalidRowHandle, level + groupLevels));
             }
 
             foreach (int rowHandle in visible)
             {
                 if (rowHandle < 0)
                 {
-                    lines.Add(new GridLine(this, GridLineKind.Group, rowHandle, level + FindGroup(rowHandle).Level, 1));
+                    lines.Add(new GridLine(this, GridLineKind.Group, rowHandle, level + FindGroup(rowHandle).Level));
                     continue;
                 }
 
-                int textLines = 1;
-                if (AutoRowHeight)
-                {
-                    textLines = VisibleColumns.Select(column => GetRowCellDisplayText(rowHandle, column).Split('\n').Length).DefaultIfEmpty(1).Max();
-                }
-
-                lines.Add(new GridLine(this, GridLineKind.Row, rowHandle, level + groupLevels, textLines));
+                lines.Add(new GridLine(this, GridLineKind.Row, rowHandle, level + groupLevels));
                 List<ColumnView> views = GetDetails(rowHandle);
                 for (int relation = 0; views != null && relation < views.Count; relation++)
                 {
-                    lines.Add(new GridLine(this, GridLineKind.DetailTitle, rowHandle, level + groupLevels + 1, 1) { RelationIndex = relation });
+                    lines.Add(new GridLine(this, GridLineKind.DetailTitle, rowHandle, level + groupLevels + 1) { RelationIndex = relation });
                     views[relation].AddLines(lines, level + groupLevels + 1);
                 }
             }
+        }
+
+        /// <summary>
+        /// The number of text lines of a line: those of its tallest cell for a row where rows grow with their text, else one.
+        /// </summary>
+        internal int GetTextLineCount(GridLine line)
+        {
+            if (line.Kind != GridLineKind.Row || !AutoRowHeight)
+            {
+                return 1;
+            }
+
+            return VisibleColumns.Select(column => GetRowCellDisplayText(line.RowHandle, column).Split('\n').Length).DefaultIfEmpty(1).Max();
         }
 
         internal IEnumerable<KeyValuePair<GridColumn, Rectangle>> ColumnBounds(Rectangle bounds)
@@ -1625,13 +1636,12 @@ namespace DevExpress.XtraGrid
     /// </summary>
     internal class GridLine
     {
-        public GridLine(DevExpress.XtraGrid.Views.Base.ColumnView view, GridLineKind kind, int rowHandle, int level, int textLineCount)
+        public GridLine(DevExpress.XtraGrid.Views.Base.ColumnView view, GridLineKind kind, int rowHandle, int level)
         {
             View = view;
             Kind = kind;
             RowHandle = rowHandle;
             Level = level;
-            TextLineCount = textLineCount;
         }
 
         public DevExpress.XtraGrid.Views.Base.ColumnView View { get; private set; }
@@ -1641,8 +1651,6 @@ namespace DevExpress.XtraGrid
         public int RowHandle { get; private set; }
 
         public int Level { get; private set; }
-
-        public int TextLineCount { get; private set; }
 
         public int RelationIndex { get; set; }
 

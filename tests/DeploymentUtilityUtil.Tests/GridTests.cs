@@ -58,6 +58,28 @@ namespace DeploymentUtilityUtil.Tests
         }
 
         [Fact]
+        public void DoubleClickingADetailCellShowsItsEditValueInAReadOnlyEditor()
+        {
+            using (LogViewerHost host = new LogViewerHost())
+            {
+                ListLogMessage files = new ListLogMessage(LoggingSeverity.Info, 1, "files", "context", DeploymentPhase.Build, LogViewerHost.Version, new[] { "/folder/a.vi" }, "Files");
+                DeploymentUtilityHelper.AddPathTooltipsToListLogMessage(ref files);
+                host.Log(files);
+                host.MainView.SetMasterRowExpanded(0, true);
+                GridView detail = (GridView)host.MainView.GetDetailView(0, 0);
+                Point cell = Enumerable.Range(0, host.Grid.ClientSize.Height / 2).Select(step => new Point(host.Grid.ClientSize.Width / 2, step * 2))
+                    .First(point => detail.CalcHitInfo(point).InRowCell);
+
+                LogViewerHost.Click(host.Grid, cell);
+                Assert.Null(detail.ActiveEditor);
+                LogViewerHost.Click(host.Grid, cell, MouseButtons.Left, 2);
+
+                Assert.True(detail.ActiveEditor.ReadOnly);
+                Assert.Equal("/folder/a.vi", detail.ActiveEditor.Text);
+            }
+        }
+
+        [Fact]
         public void FocusingAMessageWithAHierarchyShowsTheWholeTree()
         {
             using (LogViewerHost host = new LogViewerHost())
