@@ -912,13 +912,21 @@ namespace DevExpress.XtraGrid.Views.Base
                     PaintButton(graphics, ButtonBounds(bounds), IsGroupExpanded(group));
                     string text = GetGroupText(group);
                     Rectangle textBounds = new Rectangle(bounds.Left + 20, bounds.Top, Math.Max(0, bounds.Width - 20), bounds.Height);
-                    TextRenderer.DrawText(graphics, text, new Font(font, FontStyle.Bold), textBounds, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    using (Font bold = new Font(font, FontStyle.Bold))
+                    {
+                        TextRenderer.DrawText(graphics, text, bold, textBounds, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    }
+
                     break;
                 case GridLineKind.DetailTitle:
                     IRelationListEx relationList = (IRelationListEx)dataList;
                     string title = relationList.GetRelationDisplayName(GetDataSourceRowIndex(line.RowHandle), line.RelationIndex);
                     graphics.FillRectangle(SystemBrushes.Info, bounds);
-                    TextRenderer.DrawText(graphics, title, new Font(font, FontStyle.Bold), bounds, SystemColors.InfoText, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    using (Font bold = new Font(font, FontStyle.Bold))
+                    {
+                        TextRenderer.DrawText(graphics, title, bold, bounds, SystemColors.InfoText, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    }
+
                     break;
                 default:
                     PaintRow(graphics, line, indicator, font);
