@@ -31,6 +31,13 @@ namespace DeploymentUtilityUtil.Tests
                 Assert.Equal(new[] { "COLUMN_VI_PATH", "COLUMN_ACTUAL_NAMESPACE", "COLUMN_EXPECTED_NAMESPACE" }.Select(symbol => DeploymentUtilityHelper.Translate(symbol)),
                     detail.Columns.Select(column => column.Caption));
                 Assert.Null(host.MainView.GetDetailView(0, 0));
+
+                host.Log(new AutoIncludeDependenciesLogMessage(LoggingSeverity.Warn, 3, "dependencies", "context", DeploymentPhase.Build, LogViewerHost.Version,
+                    new[] { new AutoInstallerMessageDetails("Run-Time Engine", "2013", "2014", new[] { "C:\\a.vi" }) }));
+                host.MainView.SetMasterRowExpanded(2, true);
+                GridView dependencies = (GridView)host.MainView.GetDetailView(2, 0);
+                dependencies.SetMasterRowExpanded(0, true);
+                Assert.Equal(DeploymentUtilityHelper.Translate("COLUMN_FILES_REQUIRING_PRODUCT"), ((GridView)dependencies.GetDetailView(0, 0)).Columns[0].Caption);
             }
         }
 

@@ -14,7 +14,7 @@ namespace DeploymentUtilityUtil
     /// make this class implement all the interfaces that will be required by serialization
     /// methods
     /// </summary>
-    public class AutoInstallerMessageDetails : IRelationData, IExportable, IXMLExportable, IStringExportable, ISupportsDifferentValues, ILocationContainer
+    public class AutoInstallerMessageDetails : IRelationColumnData, IRelationData, IExportable, IXMLExportable, IStringExportable, ISupportsDifferentValues, ILocationContainer
     {
         // Column names
         private const int COLUMN_DEPENDENCY_NAME = 0;
