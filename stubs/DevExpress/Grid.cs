@@ -446,7 +446,8 @@ namespace DevExpress.XtraGrid
             }
 
             if (e.Button == MouseButtons.Left && hit.Line != null && hit.Line.Kind == GridLineKind.Header && hit.Column != null
-                && hit.Column.OptionsColumn.AllowSort != DefaultBoolean.False)
+                && (hit.Column.OptionsColumn.AllowSort == DefaultBoolean.True
+                    || (hit.Column.OptionsColumn.AllowSort == DefaultBoolean.Default && !(hit.Column.ColumnEdit is RepositoryItemPictureEdit))))
             {
                 ColumnSortOrder sortOrder = hit.Column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
                 view.BeginSort();

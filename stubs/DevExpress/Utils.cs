@@ -39,6 +39,7 @@ namespace DevExpress.Utils
 {
     public enum DefaultBoolean
     {
+        Default,
         True,
         False
     }

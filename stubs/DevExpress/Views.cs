@@ -376,12 +376,17 @@ namespace DevExpress.XtraGrid.Views.Base
             }
 
             selection.RemoveWhere(listIndex => list == null || listIndex >= list.Count);
+            bool focusLost = focusedListIndex >= 0 && (list == null || focusedListIndex >= list.Count);
             if (list == null || focusedListIndex >= list.Count)
             {
                 focusedListIndex = -1;
             }
 
             RefreshRows();
+            if (focusLost)
+            {
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(GridControl.InvalidRowHandle));
+            }
         }
 
         /// <summary>
@@ -632,7 +637,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal void SetMasterRowExpandedCore(int rowHandle, bool expand)
         {
-            if (!IsMasterRow(rowHandle) || expand == IsMasterRowExpanded(rowHandle))
+            if (!IsMasterRow(rowHandle) || expand == IsMasterRowExpanded(rowHandle) || (expand && IsMasterRowEmptyCore(rowHandle)))
             {
                 return;
             }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
@@ -110,6 +111,10 @@ namespace DeploymentUtilityUtil.Tests
 
                 host.MainView.FocusedRowHandle = 1;
                 Assert.Equal(SplitPanelVisibility.Panel1, split.PanelVisibility);
+
+                host.MainView.FocusedRowHandle = 0;
+                ((Button)host.Control.Controls.Find("btnClearLog", true).Single()).PerformClick();
+                Assert.Equal(SplitPanelVisibility.Panel1, split.PanelVisibility);
             }
         }
 
@@ -146,12 +151,14 @@ namespace DeploymentUtilityUtil.Tests
             {
                 host.Log(new ListLogMessage(LoggingSeverity.Info, 1, "list", "context", DeploymentPhase.Build, LogViewerHost.Version, new[] { "a", "b" }, "children"));
                 host.Log(new AdditionalDetailsMessage(LoggingSeverity.Error, 2, "details", "context", DeploymentPhase.Build, LogViewerHost.Version, "more"));
+                host.Log(new ListLogMessage(LoggingSeverity.Error, 3, "empty list", "context", DeploymentPhase.Build, LogViewerHost.Version, new string[0], "children"));
                 host.MenuItem("groupBySeverityMenuItem").PerformClick();
 
                 host.MenuItem("expandAllMenuItem").PerformClick();
-                Assert.Equal(4, host.MainView.RowCount);
+                Assert.Equal(5, host.MainView.RowCount);
                 Assert.NotNull(host.MainView.GetDetailView(0, 0));
                 Assert.NotNull(host.MainView.GetDetailView(1, 0));
+                Assert.Null(host.MainView.GetDetailView(2, 0));
 
                 host.MenuItem("collapseAllMenuItem").PerformClick();
                 Assert.Equal(2, host.MainView.RowCount);
@@ -175,6 +182,11 @@ namespace DeploymentUtilityUtil.Tests
 
                 LogViewerHost.Click(host.Grid, header);
                 Assert.Equal(messages, Enumerable.Range(0, 3).Select(host.MainView.GetRow));
+
+                GridColumn hierarchy = host.MainView.Columns.Single(column => column.FieldName == "HierarchyImage");
+                LogViewerHost.Click(host.Grid, Enumerable.Range(0, host.Grid.Width).Select(x => new Point(x, 5))
+                    .First(point => host.MainView.CalcHitInfo(point).HitTest == GridHitTest.Column && host.MainView.CalcHitInfo(point).Column == hierarchy));
+                Assert.Equal(ColumnSortOrder.None, hierarchy.SortOrder);
             }
         }
 
