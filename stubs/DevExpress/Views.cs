@@ -377,7 +377,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
             selection.RemoveWhere(listIndex => list == null || listIndex >= list.Count);
             bool focusLost = focusedListIndex >= 0 && (list == null || focusedListIndex >= list.Count);
-            if (list == null || focusedListIndex >= list.Count)
+            if (focusLost)
             {
                 focusedListIndex = -1;
             }
