@@ -102,6 +102,18 @@ namespace DeploymentUtilityUtil.Tests
         }
 
         [Fact]
+        public void ImageMessageWithoutFilesOrInstallersSaysItHasNone()
+        {
+            BuildInfo build = new BuildInfo("build", "2.0", "2.0", "image", "installer", DateTime.Now, 0, 1f);
+            ImageCompleteLogMessage image = new ImageCompleteLogMessage(LoggingSeverity.Info, 4, "image", "context", DeploymentPhase.Build, "2.0", build, null, null);
+
+            Assert.Equal("AdditionalDataListLevel", image.GetRelationName(1));
+            Assert.Equal(new[] { "The deployment contains no installers." }, image.GetDetailList(2).Cast<string>());
+            Assert.Single(((XElement)image.GetSpecificExportXML(XMLConstants.DeploymentUtilityNamespace)).Elements());
+            Assert.Equal(string.Empty, image.GetChildToolTip(1, 0, 0));
+        }
+
+        [Fact]
         public void FolderSizeAddsTheFilesOfNestedFolders()
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());

@@ -116,6 +116,8 @@ namespace DeploymentUtilityUtil
             : base(severity, code, message, context, phase, deploymentVersion)
         {
             CurrentBuildInfo = currentBuildInfo;
+            IncludedFiles = new List<ImageFileInfo>();
+            IncludedInstallers = new RelationList<ImageInstallerInfo>();
             if (includedFiles != null)
             {
                 IncludedFiles = new List<ImageFileInfo>(includedFiles);
