@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
+using System.ServiceModel.Description;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DeploymentUtilityUtil.InterProcessCommunication;
+using NationalInstruments.TestStand.InterProcessCommunication.Common;
 using NationalInstruments.TestStand.InterProcessCommunication.Common.LogMessages;
 using Xunit;
 
@@ -68,6 +71,31 @@ namespace DeploymentUtilityUtil.Tests
             XElement benchmarks = (XElement)Assert.IsType<BenchmarksLogMessage>(log.Messages[2]).GetSpecificExportXML(XNamespace.None);
             Assert.Equal("1234", (string)benchmarks.Attribute("tick_count"));
             Assert.All(log.Messages, message => Assert.Equal(DeploymentPhase.Build, message.Phase));
+        }
+
+        [Fact]
+        public async Task EachCallReleasesItsSessionSoAHostAllowingOneTakesThemAll()
+        {
+            RecordingLogHandler log = new RecordingLogHandler();
+            ServiceHost host = new ServiceHost(new LabviewLogMessageHandler(log, "1.0"));
+            host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 1 });
+            host.AddServiceEndpoint(typeof(ILabviewLogMessageHandler), LabviewLogHandlerConstants.GetBinding(), LabviewLogHandlerConstants.ServicePipeAddress);
+            host.Open();
+            try
+            {
+                Task sending = Task.Run(() =>
+                {
+                    LabviewLogHandlerClient.LogMessage(LogLevel.Info, 1, "first");
+                    LabviewLogHandlerClient.LogMessage(LogLevel.Info, 2, "second");
+                });
+                Assert.Same(sending, await Task.WhenAny(sending, Task.Delay(TimeSpan.FromSeconds(10))));
+            }
+            finally
+            {
+                host.Abort();
+            }
+
+            Assert.Equal(2, log.Messages.Count);
         }
 
         [Fact]

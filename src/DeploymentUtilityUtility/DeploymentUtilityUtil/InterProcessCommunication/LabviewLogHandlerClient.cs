@@ -64,17 +64,35 @@ namespace DeploymentUtilityUtil.InterProcessCommunication
             string message,
             LdiLogDetails ldiLogDetails)
         {
-            ChannelFactory<ILabviewLogMessageHandler>.CreateChannel(Binding, ServiceEndPoint)
-                .LogMessage(
+            var channel = ChannelFactory<ILabviewLogMessageHandler>.CreateChannel(Binding, ServiceEndPoint);
+            try
+            {
+                channel.LogMessage(
                     level,
                     code,
                     message,
                     ldiLogDetails);
+                ((IClientChannel)channel).Close();
+            }
+            catch
+            {
+                ((IClientChannel)channel).Abort();
+                throw;
+            }
         }
         public static void OperationComplete()
         {
-            ChannelFactory<ILabviewLogMessageHandler>.CreateChannel(Binding, ServiceEndPoint)
-                .OperationComplete();
+            var channel = ChannelFactory<ILabviewLogMessageHandler>.CreateChannel(Binding, ServiceEndPoint);
+            try
+            {
+                channel.OperationComplete();
+                ((IClientChannel)channel).Close();
+            }
+            catch
+            {
+                ((IClientChannel)channel).Abort();
+                throw;
+            }
         }
     }
 }
