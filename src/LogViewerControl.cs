@@ -214,7 +214,7 @@ namespace DeploymentUtilityUtil
                 {
                     using (new AutoUpdater(LogMessagesView))
                     {
-                        int rowHandle = ((ColumnView)LogMessagesView).GetRowHandle(e.NewIndex);
+                        int rowHandle = LogMessagesView.GetRowHandle(e.NewIndex);
                         LogMessagesView.SetMasterRowExpanded(rowHandle, true);
                     }
                 }
@@ -243,14 +243,14 @@ namespace DeploymentUtilityUtil
 
         private void LocalizeDropDownMenu(string category, PopupMenu menu)
         {
-            foreach (LinkPersistInfo banner in menu.LinksPersistInfo)
+            foreach (LinkPersistInfo link in menu.LinksPersistInfo)
             {
                 object success;
-                string str = DeploymentUtilityHelper.MyEngine.GetResourceString(category, banner.Item.Caption, "", out success);
+                string str = DeploymentUtilityHelper.MyEngine.GetResourceString(category, link.Item.Caption, "", out success);
 
                 if ((bool)success)
                 {
-                    banner.Item.Caption = str;
+                    link.Item.Caption = str;
                 }
             }
         }
@@ -721,22 +721,22 @@ namespace DeploymentUtilityUtil
         {
             string ext = Path.GetExtension(savePath);
 
-            bool exportLegacy;
+            bool exportXML;
 
             if (exportFormat == ExportLogFormat.XML)
             {
-                exportLegacy = true;
+                exportXML = true;
             }
             else if (exportFormat == ExportLogFormat.Default)
             {
-                exportLegacy = ext == ".xml";
+                exportXML = ext == ".xml";
             }
             else
             {
-                exportLegacy = false;
+                exportXML = false;
             }
 
-            return exportLegacy;
+            return exportXML;
         }
         internal void ExportLog(string savePath, ExportLogFormat exportFormat, bool styleSheetRelativeToFile)
         {
@@ -933,8 +933,8 @@ namespace DeploymentUtilityUtil
                 object currentMessage = view.GetRow(row);
                 if (currentMessage is LogMessage)
                 {
-                    LogMessage handler = (LogMessage)currentMessage;
-                    output.Append(handler.GetExportLegacyString());
+                    LogMessage message = (LogMessage)currentMessage;
+                    output.Append(message.GetExportLegacyString());
                     output.Append(Environment.NewLine);
                 }
                 else

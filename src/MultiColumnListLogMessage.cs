@@ -166,11 +166,11 @@ namespace DeploymentUtilityUtil
         /// <returns></returns>
         public override string GetChildToolTip(int relationIndex, int rowIndex, int colIndex)
         {
-            ISupportsDifferentValues supportsDiffsIndex = this.Children[rowIndex] as ISupportsDifferentValues;
+            ISupportsDifferentValues supportsDifferentValues = this.Children[rowIndex] as ISupportsDifferentValues;
 
-            if (supportsDiffsIndex != null)
+            if (supportsDifferentValues != null)
             {
-                return supportsDiffsIndex.GetToolTip(colIndex);
+                return supportsDifferentValues.GetToolTip(colIndex);
             }
 
             return null;
@@ -187,11 +187,11 @@ namespace DeploymentUtilityUtil
         /// <returns></returns>
         public override string GetChildEditValue(int relationIndex, int rowIndex, int colIndex)
         {
-            ISupportsDifferentValues supportsDiffsIndex = this.Children[rowIndex] as ISupportsDifferentValues;
+            ISupportsDifferentValues supportsDifferentValues = this.Children[rowIndex] as ISupportsDifferentValues;
 
-            if (supportsDiffsIndex != null)
+            if (supportsDifferentValues != null)
             {
-                return supportsDiffsIndex.GetEditValue(colIndex);
+                return supportsDifferentValues.GetEditValue(colIndex);
             }
 
             return null;

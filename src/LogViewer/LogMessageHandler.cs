@@ -53,7 +53,7 @@ namespace DeploymentUtilityUtil
 				  ns + XMLConstants.LOG_MESSAGES_ROOT,
 					new System.Xml.Linq.XAttribute(System.Xml.Linq.XNamespace.Xmlns + "xsi", XMLConstants.W3_URI),
 					new System.Xml.Linq.XAttribute(w3 + "schemaLocation", XMLConstants.SCHEMA_LOCATION));
-                    bool hasLog = false;
+                    bool hasError = false;
             if (LogMessages.Count > 0)
             {
                 string version = null;
@@ -97,14 +97,14 @@ namespace DeploymentUtilityUtil
                     catch (Exception e)
                     {
                         element.Add(new System.Xml.Linq.XElement(ns + "error", new System.Xml.Linq.XElement("details", e.ToString()), new System.Xml.Linq.XElement("stack", e.StackTrace)));
-                        hasLog = true;
+                        hasError = true;
                     }
                 }
 
                 element.Add(deploymentElement);
             }
 
-            if(hasLog)
+            if(hasError)
             {
                 DeploymentUtilityHelper.ShowErrorDialog(Parent, "ERR_SAVE_XML_LOG");
             }
