@@ -208,11 +208,11 @@ namespace DeploymentUtilityUtil
         {
             switch (colIndex)
             {
-                case 0:
+                case COLUMN_DEPENDENCY_NAME:
                     return this.DependencyName;
-                case 1:
+                case COLUMN_INSTALLED_VERSION:
                     return this.InstalledVersion;
-                case 2:
+                case COLUMN_REQUIRED_VERSION:
                     return this.RequiredVersion;
                 default:
                     return String.Empty;
@@ -248,11 +248,11 @@ namespace DeploymentUtilityUtil
         {
             switch (colIndex)
             {
-                case 0:
+                case COLUMN_DEPENDENCY_NAME:
                     return this.DependencyName;
-                case 1:
+                case COLUMN_INSTALLED_VERSION:
                     return this.InstalledVersion;
-                case 2:
+                case COLUMN_REQUIRED_VERSION:
                     return this.RequiredVersion;
                 default:
                     return String.Empty;

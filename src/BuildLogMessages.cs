@@ -99,11 +99,11 @@ namespace DeploymentUtilityUtil
 
     public class ImageCompleteLogMessage : LogMessage, IXMLSummaryProvider
     {
-        private static readonly int COLUMN_FILES_PATH = 0;
+        private const int COLUMN_FILES_PATH = 0;
 
-        protected static readonly int RELATION_INDEX_SUMMARY = 0;
-        protected static readonly int RELATION_INDEX_FILES = 1;
-        protected static readonly int RELATION_INDEX_INSTALLERS = 2;
+        protected const int RELATION_INDEX_SUMMARY = 0;
+        protected const int RELATION_INDEX_FILES = 1;
+        protected const int RELATION_INDEX_INSTALLERS = 2;
 
         public BuildInfo CurrentBuildInfo { get; set; }
 
@@ -139,11 +139,11 @@ namespace DeploymentUtilityUtil
         {
             switch (relationIndex)
             {
-                case 0:
+                case RELATION_INDEX_SUMMARY:
                     return "RELATION_BUILD_INFO";
-                case 1:
+                case RELATION_INDEX_FILES:
                     return "RELATION_INCLUDED_FILES";
-                case 2:
+                case RELATION_INDEX_INSTALLERS:
                     return "RELATION_INCLUDED_INSTALLERS";
                 default:
                     return string.Empty;
@@ -154,15 +154,15 @@ namespace DeploymentUtilityUtil
         {
             switch (relationIndex)
             {
-                case 0:
+                case RELATION_INDEX_SUMMARY:
                     return "BuildInfoLevel";
-                case 1:
+                case RELATION_INDEX_FILES:
                     if (IncludedFiles.Count() > 0)
                     {
                         return "IncludedFilesLevel";
                     }
                     return "AdditionalDataListLevel";
-                case 2:
+                case RELATION_INDEX_INSTALLERS:
                     if (IncludedInstallers.Count() > 0)
                     {
                         return "InstallersLevel";
@@ -177,15 +177,15 @@ namespace DeploymentUtilityUtil
         {
             switch (relationIndex)
             {
-                case 0:
+                case RELATION_INDEX_SUMMARY:
                     return new List<BuildInfo>(1) { CurrentBuildInfo };
-                case 1:
+                case RELATION_INDEX_FILES:
                     if (IncludedFiles.Count() > 0)
                     {
                         return (System.Collections.IList)IncludedFiles.Cast<ImageFileInfo>();
                     }
                     return new List<String>() { DeploymentUtilityHelper.Translate("DEPLOYMENT_CONTAINS_NO_FILES") };
-                case 2:
+                case RELATION_INDEX_INSTALLERS:
                     if (IncludedInstallers.Count() > 0)
                     {
                         return (System.Collections.IList)IncludedInstallers.Cast<ImageInstallerInfo>();
@@ -265,8 +265,8 @@ namespace DeploymentUtilityUtil
 
     public class PatchCompleteLogMessage : ImageCompleteLogMessage
     {
-        private static readonly int COLUMN_FILES_PATH = 0;
-        private static readonly int COLUMN_FILES_SOURCE_MOD_DATE = 1;
+        private const int COLUMN_FILES_PATH = 0;
+        private const int COLUMN_FILES_SOURCE_MOD_DATE = 1;
 
         public BuildInfo DependentBuildInfo { get; set; }
 
@@ -298,15 +298,15 @@ namespace DeploymentUtilityUtil
         {
             switch (relationIndex)
             {
-                case 0:
+                case RELATION_INDEX_SUMMARY:
                     return new List<BuildInfo>(1) { CurrentBuildInfo, DependentBuildInfo };
-                case 1:
+                case RELATION_INDEX_FILES:
                     if (IncludedFiles.Count() > 0)
                     {
                         return (System.Collections.IList)IncludedFiles.Cast<PatchFileInfo>();
                     }
                     return new List<String>() { DeploymentUtilityHelper.Translate("DEPLOYMENT_CONTAINS_NO_FILES") };
-                case 2:
+                case RELATION_INDEX_INSTALLERS:
                     if (IncludedInstallers.Count() > 0)
                     {
                         return (System.Collections.IList)IncludedInstallers.Cast<PatchInstallerInfo>();
@@ -342,7 +342,7 @@ namespace DeploymentUtilityUtil
 
         public override IEnumerable<XAttribute> GetSummaryInformation()
         {
-            return base.GetSummaryInformation().Concat(new XAttribute[] { new XAttribute("dependent_version", this.DependentBuildInfo.DeploymentVersion) }); ;
+            return base.GetSummaryInformation().Concat(new XAttribute[] { new XAttribute("dependent_version", this.DependentBuildInfo.DeploymentVersion) });
         }
 
 
@@ -407,7 +407,7 @@ namespace DeploymentUtilityUtil
                 PatchFileInfo info = (PatchFileInfo)this.IncludedFiles.ToList()[rowIndex];
                 switch(colIndex)
                 {
-                    case 1: // COLUMN_FILES_SOURCE_MOD_DATE
+                    case COLUMN_FILES_SOURCE_MOD_DATE:
                         return info.SourceModifiedDatesString;
                     default:
                         break;
@@ -480,7 +480,7 @@ namespace DeploymentUtilityUtil
 
         public IEnumerable<LocationPath> LocationPaths
         {
-            get { return new LocationPath[] { new LocationPath(Title, Value) }; ; }
+            get { return new LocationPath[] { new LocationPath(Title, Value) }; }
         }
     }
 

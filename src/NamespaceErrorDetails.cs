@@ -234,11 +234,11 @@ namespace DeploymentUtilityUtil
         {
             switch (colIndex)
             {
-                case 0:
+                case COLUMN_VI_PATH:
                     return this.VIPath;
-                case 1:
+                case COLUMN_ACTUAL_NAMESPACE:
                     return this.ActualNamespace;
-                case 2:
+                case COLUMN_EXPECTED_NAMESPACE:
                     return this.ExpectedNamespace;
                 default:
                     return String.Empty;
@@ -274,11 +274,11 @@ namespace DeploymentUtilityUtil
         {
             switch (colIndex)
             {
-                case 0:
+                case COLUMN_VI_PATH:
                     return this.VIPath;
-                case 1:
+                case COLUMN_ACTUAL_NAMESPACE:
                     return this.ActualNamespace;
-                case 2:
+                case COLUMN_EXPECTED_NAMESPACE:
                     return this.ExpectedNamespace;
                 default:
                     return String.Empty;
