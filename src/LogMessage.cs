@@ -549,7 +549,7 @@ namespace DeploymentUtilityUtil
 				{
 					this[child].Merge(other[child]);
 				}
-				else if (!this.Contains(child) && !this.Contains(child))
+				else if (!this.Contains(child) && other.Contains(child))
 				{
 					var otherChild = other.GetChild(child);
 

@@ -20,8 +20,7 @@ namespace DeploymentUtilityUtil.InterProcessCommunication
             int code,
             string message)
         {
-            var ldiLogDetails = (LdiLogDetails)null;
-            LogMessage(level, code, message, ldiLogDetails);
+            LogMessage(level, code, message, null);
         }
         public static void LogMessage(
             LogLevel level,

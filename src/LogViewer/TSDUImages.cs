@@ -45,7 +45,6 @@ namespace DeploymentUtilityUtil
 
             BuildSuccessIcon = GetImage(@"Icons\NI_DeploymentUtility\build_success_icon.png");
             BuildFailedIcon = GetImage(@"Icons\NI_DeploymentUtility\build_failed_icon.png");
-            BuildFailedIcon = GetImage(@"Icons\NI_DeploymentUtility\build_failed_icon.png");
             HasHierarchy = GetImage(@"Icons\NI_DeploymentUtility\has_hierarchy.png");
         }
     }
