@@ -182,13 +182,13 @@ namespace DeploymentUtilityUtil
                 case RELATION_INDEX_FILES:
                     if (IncludedFiles.Count() > 0)
                     {
-                        return (System.Collections.IList)IncludedFiles.Cast<ImageFileInfo>();
+                        return (System.Collections.IList)IncludedFiles;
                     }
                     return new List<String>() { DeploymentUtilityHelper.Translate("DEPLOYMENT_CONTAINS_NO_FILES") };
                 case RELATION_INDEX_INSTALLERS:
                     if (IncludedInstallers.Count() > 0)
                     {
-                        return (System.Collections.IList)IncludedInstallers.Cast<ImageInstallerInfo>();
+                        return (System.Collections.IList)IncludedInstallers;
                     }
                     return new List<String>() { DeploymentUtilityHelper.Translate("DEPLOYMENT_CONTAINS_NO_INSTALLERS") };
                 default:
@@ -303,13 +303,13 @@ namespace DeploymentUtilityUtil
                 case RELATION_INDEX_FILES:
                     if (IncludedFiles.Count() > 0)
                     {
-                        return (System.Collections.IList)IncludedFiles.Cast<PatchFileInfo>();
+                        return (System.Collections.IList)IncludedFiles;
                     }
                     return new List<String>() { DeploymentUtilityHelper.Translate("DEPLOYMENT_CONTAINS_NO_FILES") };
                 case RELATION_INDEX_INSTALLERS:
                     if (IncludedInstallers.Count() > 0)
                     {
-                        return (System.Collections.IList)IncludedInstallers.Cast<PatchInstallerInfo>();
+                        return (System.Collections.IList)IncludedInstallers;
                     }
                     return new List<String>() { DeploymentUtilityHelper.Translate("DEPLOYMENT_CONTAINS_NO_INSTALLERS") };
                 default:

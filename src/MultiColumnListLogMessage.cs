@@ -152,7 +152,7 @@ namespace DeploymentUtilityUtil
         /// <returns></returns>
         public override IList GetDetailList(int relationIndex)
         {
-            return (IList)this.Children.Cast<T>();
+            return this.Children;
         }
 
         /// <summary>
