@@ -103,7 +103,7 @@ namespace DeploymentUtilityUtil
 			get { return this.mExtensions; }
 		}
 
-		private HashSet<string> mExtensions = new HashSet<string>()
+		private HashSet<string> mExtensions = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
 		{
 			".vi",
 			".ctl",
@@ -141,7 +141,7 @@ namespace DeploymentUtilityUtil
 				throw new ApplicationException(DeploymentUtilityHelper.Translate("COULD_NOT_LAUNCH_LABVIEW"));
 			}
 
-			switch (Path.GetExtension(path))
+			switch (Path.GetExtension(path).ToLowerInvariant())
 			{
 				case ".lvlib":
 				case ".lvclass":
@@ -182,7 +182,7 @@ namespace DeploymentUtilityUtil
 			get { return this.mExtensions; }
 		}
 
-		private HashSet<string> mExtensions = new HashSet<string>()
+		private HashSet<string> mExtensions = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
 		{
 			".seq",
 			".tsw",

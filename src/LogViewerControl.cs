@@ -436,7 +436,7 @@ namespace DeploymentUtilityUtil
             int count = 0;
             foreach (LocationPath locationPath in paths)
             {
-                foreach (Location location in locationsHelper.GetSupportedLocations(locationPath.Path))
+                foreach (Location location in locationsHelper.GetSupportedLocations(locationPath.Path).Take(maxLimit - count))
                 {
                     ToolStripMenuItem goToMenuItem = new ToolStripMenuItem();
                     Location innerLocation = location;

@@ -17,6 +17,7 @@ namespace DeploymentUtilityUtil.Tests
             File.WriteAllText(Path.Combine(folder, "project.lvproj"), string.Empty);
             File.WriteAllText(Path.Combine(folder, "a.vi"), string.Empty);
             File.WriteAllText(Path.Combine(folder, "b.seq"), string.Empty);
+            File.WriteAllText(Path.Combine(folder, "C.VI"), string.Empty);
         }
 
         private static string[] Entries(LogViewerHost host)
@@ -53,7 +54,7 @@ namespace DeploymentUtilityUtil.Tests
         {
             using (LogViewerHost host = new LogViewerHost())
             {
-                string[] paths = { Path.Combine(folder, "missing.vi"), Path.Combine(folder, "a.vi"), Path.Combine(folder, "b.seq"), Path.Combine(folder, "folder") };
+                string[] paths = { Path.Combine(folder, "missing.vi"), Path.Combine(folder, "a.vi"), Path.Combine(folder, "b.seq"), Path.Combine(folder, "folder"), Path.Combine(folder, "C.VI") };
                 foreach (string path in paths)
                 {
                     host.Log(new ListLogMessage(LoggingSeverity.Info, 1, path, "context", DeploymentPhase.Build, LogViewerHost.Version, new[] { path }, "Files"));
@@ -67,6 +68,14 @@ namespace DeploymentUtilityUtil.Tests
                 Assert.Equal(Expected("Files", paths[2], "TESTSTAND", "EXPLORER", "FILES_VIEW"), Entries(host));
                 host.RightClick(host.MainView, 3);
                 Assert.Equal(Expected("Files", paths[3], "EXPLORER", "FILES_VIEW"), Entries(host));
+                host.RightClick(host.MainView, 4);
+                Assert.Equal(Expected("Files", paths[4], "LABVIEW", "EXPLORER", "FILES_VIEW"), Entries(host));
+
+                host.Log(new ListLogMessage(LoggingSeverity.Info, 1, "many", "context", DeploymentPhase.Build, LogViewerHost.Version, new[] { paths[1], paths[2], paths[4], Path.Combine(folder, "project.lvproj") }, "Files"));
+                host.RightClick(host.MainView, 5);
+                string[] entries = Entries(host);
+                Assert.Equal(11, entries.Length);
+                Assert.Equal(DeploymentUtilityHelper.Translate("TOO_MANY_FILES_IN_CONTEXT_MENU", 4), entries[10]);
             }
         }
 
