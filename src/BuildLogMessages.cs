@@ -634,7 +634,7 @@ namespace DeploymentUtilityUtil
 
         public override string GetRelationDisplayName(int relationIndex)
         {
-            return "RELATION_ERROR_CLUSTER_INFORMATION";
+            return "RELATION_SEQUENCE_LOCATION";
         }
 
         public override string GetRelationName(int relationIndex)

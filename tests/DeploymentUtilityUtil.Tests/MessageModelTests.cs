@@ -33,6 +33,7 @@ namespace DeploymentUtilityUtil.Tests
 
             Assert.Equal("7: with" + Nl + "Code module module.vi, step Step, sequence Main, sequence file file.seq", withModule.GetExportLegacyString());
             Assert.Equal("7: without" + Nl + "Step Step, sequence Main, sequence file file.seq", withoutModule.GetExportLegacyString());
+            Assert.Equal("Sequence Location", DeploymentUtilityHelper.Translate(withModule.GetRelationDisplayName(0)));
         }
 
         [Fact]
