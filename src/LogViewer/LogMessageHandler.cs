@@ -20,7 +20,7 @@ namespace DeploymentUtilityUtil
         private void domain_UnhandledException(object sender,
                        UnhandledExceptionEventArgs e)
         {
-            MessageBox.Show("Unhandled exception in the log control",e.ToString());
+            MessageBox.Show(e.ExceptionObject.ToString(), "Unhandled exception in the log control");
         }
 
 
@@ -78,6 +78,7 @@ namespace DeploymentUtilityUtil
                     catch (Exception e)
                     {
                         element.Add(new System.Xml.Linq.XElement(ns + "error", new System.Xml.Linq.XElement( "details",e.ToString()), new System.Xml.Linq.XElement("stack",e.StackTrace)));
+                        hasError = true;
                     }
 
                     //add the additional information that should "overwrite" existing attributes

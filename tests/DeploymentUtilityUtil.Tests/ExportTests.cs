@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
 
@@ -40,6 +41,48 @@ namespace DeploymentUtilityUtil.Tests
                 Assert.Equal("not_built", (string)deployments[1].Attribute(XMLConstants.BUILD_STATUS));
                 Assert.Equal("patch_distribution", (string)deployments[1].Attribute("deployment_type"));
                 Assert.Equal("1.5", (string)deployments[1].Attribute("dependent_version"));
+            }
+        }
+
+        private class UnwritableLogMessage : LogMessage
+        {
+            public UnwritableLogMessage() : base(LoggingSeverity.Info, 4, "unwritable", "context", DeploymentPhase.Build, LogViewerHost.Version)
+            {
+            }
+
+            public override XObject GetSpecificExportXML(XNamespace ns)
+            {
+                throw new InvalidOperationException("unwritable");
+            }
+        }
+
+        [Fact]
+        public void XmlExportRecordsAMessageThatCannotBeWrittenAndWarnsTheUser()
+        {
+            using (LogViewerHost host = new LogViewerHost())
+            using (Timer closer = new Timer { Interval = 100 })
+            {
+                host.Log(LoggingSeverity.Info, 1, "first");
+                host.Log(new UnwritableLogMessage());
+                string warning = null;
+                closer.Tick += (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal);
+                    if (dialog != null)
+                    {
+                        warning = dialog.Text;
+                        dialog.Close();
+                    }
+                };
+                closer.Start();
+                string path = TempFile(".xml");
+
+                host.Panel.ExportLog(path, ExportLogFormat.XML);
+
+                XElement root = XDocument.Load(path).Root;
+                Assert.Single(root.Element(Ns + XMLConstants.DEPLOYMENT_ROOT).Elements(Ns + XMLConstants.LOG_MESSAGE_ROOT));
+                Assert.Contains("unwritable", (string)root.Element(Ns + "error").Element("details"));
+                Assert.Equal(DeploymentUtilityHelper.Translate("ERROR"), warning);
             }
         }
 
