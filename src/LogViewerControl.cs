@@ -39,6 +39,7 @@ namespace DeploymentUtilityUtil
         private LogMessageHandler MyLogMessageHandler { get; set; }
         private Dictionary<string, SystemInformationLogMessage> SummaryInformation { get; set; }
         private string MDFLogPath { get; set; }
+        private Font BoldMessageFont { get; set; }
         public string BuildStatus
         {
             get
@@ -505,7 +506,11 @@ namespace DeploymentUtilityUtil
                 Font messageFont = e.Appearance.Font;
                 if (data.Appearance.Bold)
                 {
-                    messageFont = new Font(messageFont, FontStyle.Bold);
+                    if (BoldMessageFont == null || BoldMessageFont.Name != messageFont.Name || BoldMessageFont.Size != messageFont.Size)
+                    {
+                        BoldMessageFont = new Font(messageFont, FontStyle.Bold);
+                    }
+                    messageFont = BoldMessageFont;
                 }
 
                 e.Appearance.Font = messageFont;
@@ -738,7 +743,7 @@ namespace DeploymentUtilityUtil
 
             return exportXML;
         }
-        internal void ExportLog(string savePath, ExportLogFormat exportFormat, bool styleSheetRelativeToFile)
+        internal bool ExportLog(string savePath, ExportLogFormat exportFormat, bool styleSheetRelativeToFile)
         {
             try
             {
@@ -765,7 +770,9 @@ namespace DeploymentUtilityUtil
             catch (IOException ex)
             {
                 DeploymentUtilityHelper.ShowErrorDialog(this, "ERR_EXPORTING_LOG", savePath, ex.Message);
+                return false;
             }
+            return true;
         }
         private void SaveZipLog()
         {
@@ -786,7 +793,10 @@ namespace DeploymentUtilityUtil
                     File.Delete(xmlLog);
                 }
 
-                ExportLog(xmlLog, ExportLogFormat.XML, true);
+                if (!ExportLog(xmlLog, ExportLogFormat.XML, true))
+                {
+                    return;
+                }
 
                 string txtLog = Path.Combine(testStandPath, "TSDU Status Log.txt");
                 if (File.Exists(txtLog))
@@ -794,7 +804,10 @@ namespace DeploymentUtilityUtil
                     File.Delete(txtLog);
                 }
 
-                ExportLog(txtLog, ExportLogFormat.Text, true);
+                if (!ExportLog(txtLog, ExportLogFormat.Text, true))
+                {
+                    return;
+                }
 
                 string mdfLog = Path.Combine(testStandPath, "TSDU Installer Build Log.txt");
                 if (File.Exists(mdfLog))
@@ -1136,8 +1149,11 @@ namespace DeploymentUtilityUtil
                     return;
                 }
 
-                SizeF size = Graphics.FromHwnd(view.GridControl.Handle).MeasureString(view.RowCount.ToString(),
-                    view.PaintAppearance.Row.GetFont());
+                SizeF size;
+                using (Graphics graphics = Graphics.FromHwnd(view.GridControl.Handle))
+                {
+                    size = graphics.MeasureString(view.RowCount.ToString(), view.PaintAppearance.Row.GetFont());
+                }
 
                 view.IndicatorWidth =
                     Convert.ToInt32(Math.Ceiling(size.Width) +
@@ -1305,6 +1321,7 @@ namespace DeploymentUtilityUtil
             {
                 components.Dispose();
             }
+            BoldMessageFont?.Dispose();
             base.Dispose(disposing);
         }
 
